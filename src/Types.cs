@@ -1,4 +1,4 @@
-// flameAnimation is the animation program's name for the same 111-float transform record.
+// flameAnimation, which InitFlameAnimation fills, is the same 111-float transform record as xForm.
 global using flameAnimation = xForm;
 
 /// <summary>
