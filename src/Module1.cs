@@ -349,7 +349,8 @@ internal partial class Module1
         // This reads the first pointer-sized field of the list as the Flame to render. Only that
         // one flame is rendered.
         var flame = *(Flame**)flameParams;
-        // A null flame skips rendering, so nothing is exported and isDone stays unchanged.
+        // A null flame skips rendering, so nothing is exported and isDone stays unchanged; the
+        // device is still stopped.
         if (flame != null)
         {
             // The batch is started before the frame, and every cuRenderBatch call depends on both
@@ -390,6 +391,10 @@ internal partial class Module1
             global::Module1.isDone = true;
             // 64 is MB_ICONINFORMATION, which plays the system's information sound.
             global::Module1.MessageBeep(64);
+        }
+        else
+        {
+            global::Module1.cuStopCuda();
         }
     }
 
