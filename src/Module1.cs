@@ -36,19 +36,19 @@ internal partial class Module1
     public extern static double atan2(double p0, double p1);
 
     /// <summary>
-    /// Writes the p1 by p2 image in p3 (4 bytes per pixel, r g b a, top row first) to the path p0
-    /// as a PNG file. Returns 0.
+    /// Writes the width by height image (4 bytes per pixel, r g b a, top row first) to path as a
+    /// PNG file. Returns 0.
     /// </summary>
-    public static unsafe int exportImageToPNG(char* p0, int p1, int p2, byte* p3)
+    public static unsafe int exportImageToPNG(char* path, int width, int height, byte* image)
     {
-        using (var bitmap = new System.Drawing.Bitmap(p1, p2, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
+        using (var bitmap = new System.Drawing.Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
         {
-            for (int i = 0; i < p1 * p2; i += 1)
+            for (int i = 0; i < width * height; i += 1)
             {
-                byte* pixel = p3 + i * 4;
-                bitmap.SetPixel(i % p1, i / p1, System.Drawing.Color.FromArgb(pixel[3], pixel[0], pixel[1], pixel[2]));
+                byte* pixel = image + i * 4;
+                bitmap.SetPixel(i % width, i / width, System.Drawing.Color.FromArgb(pixel[3], pixel[0], pixel[1], pixel[2]));
             }
-            bitmap.Save(new string(p0), System.Drawing.Imaging.ImageFormat.Png);
+            bitmap.Save(new string(path), System.Drawing.Imaging.ImageFormat.Png);
         }
         return 0;
     }
