@@ -186,17 +186,17 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Flame* InitFlame(Flame* flame, int numTrans, int paletteSize)
     { 
-        ((Flame*)flame)->numTrans = numTrans;
-        ((Flame*)flame)->trans = (xForm*)global::Module1.@new(
+        flame->numTrans = numTrans;
+        flame->trans = (xForm*)global::Module1.@new(
             (uint)(
                 ((uint)numTrans <= 9673349) ? numTrans * 444 : (-1)
             ));
-        ((Flame*)flame)->transUnanimated = (unAnimatedxForm*)global::Module1.@new(
+        flame->transUnanimated = (unAnimatedxForm*)global::Module1.@new(
             (uint)(
                 ((uint)numTrans <= 268435455) ? numTrans * 16 : (-1)
             ));
-        ((Flame*)flame)->paletteSize = paletteSize;
-        ((Flame*)flame)->palette = (rgba*)global::Module1.@new(
+        flame->paletteSize = paletteSize;
+        flame->palette = (rgba*)global::Module1.@new(
             (uint)(
                 ((uint)paletteSize <= 268435455) ? paletteSize * 16 : (-1)
             ));
@@ -214,9 +214,9 @@ internal partial class Module1
     { 
         // Each array comes from @new in InitFlame, so it must be released with the matching
         // delete.
-        global::Module1.delete(((Flame*)flame)->trans);
-        global::Module1.delete(((Flame*)flame)->transUnanimated);
-        global::Module1.delete(((Flame*)flame)->palette);
+        global::Module1.delete(flame->trans);
+        global::Module1.delete(flame->transUnanimated);
+        global::Module1.delete(flame->palette);
     }
 
     /// <summary>
@@ -283,13 +283,13 @@ internal partial class Module1
         {
             *(float*)((byte*)anim + i * 4) = 0.0f;
         }
-        ((flameAnimation*)anim)->a = 1.0f;
-        ((flameAnimation*)anim)->e = 1.0f;
-        ((flameAnimation*)anim)->linear = 1.0f;
-        ((flameAnimation*)anim)->symmetry = 1.0f;
-        ((flameAnimation*)anim)->weight = 1.0f;
-        ((flameAnimation*)anim)->post.a = 1.0f;
-        ((flameAnimation*)anim)->post.e = 1.0f;
+        anim->a = 1.0f;
+        anim->e = 1.0f;
+        anim->linear = 1.0f;
+        anim->symmetry = 1.0f;
+        anim->weight = 1.0f;
+        anim->post.a = 1.0f;
+        anim->post.e = 1.0f;
         // Returns the same pointer that was passed in, so the call can be used inline.
         return anim;
     }
@@ -311,14 +311,14 @@ internal partial class Module1
     internal static unsafe void FreeXvidEncoder(XvidEncoder* encoder)
     { 
         // The stream is released first because it was created from this file.
-        global::Module1.AVIStreamRelease(((XvidEncoder*)encoder)->psGrab);
-        global::Module1.AVIFileRelease(((XvidEncoder*)encoder)->pGroutput);
+        global::Module1.AVIStreamRelease(encoder->psGrab);
+        global::Module1.AVIFileRelease(encoder->pGroutput);
         // This must come after both releases, since those objects belong to the AVI library being
         // shut down.
         global::Module1.AVIFileExit();
         // This call passes the encoder handle to xvid_encore with operation 1 and no arguments.
         // After this, the handle must not be used again.
-        global::Module1.xvid_encore(((XvidEncoder*)encoder)->handle, 1, null, null);
+        global::Module1.xvid_encore(encoder->handle, 1, null, null);
         // bitStream is a module-level buffer, not a member of the encoder, so it is freed here
         // once per encoder teardown.
         global::Module1.delete(bitStream);
@@ -346,9 +346,9 @@ internal partial class Module1
     internal static unsafe void RenderFrame(flameParameterList* flameParams, int x, int y, char* outFile, uint hwnd)
     { 
         global::Module1.cuStartCuda(0, x, y);
-        // This reads the first pointer-sized field of the list as the Flame to render. Only that
+        // This reads the list's first field, the Flame to render. Only that
         // one flame is rendered.
-        var flame = *(Flame**)flameParams;
+        var flame = flameParams->flame;
         // A null flame skips rendering, so nothing is exported and isDone stays unchanged; the
         // device is still stopped.
         if (flame != null)
