@@ -417,8 +417,7 @@ internal partial class Module1
     /// </summary>
     internal static void OpenWindow()
     { 
-        System.Threading.Thread thread = null;
-        thread = new System.Threading.Thread(new System.Threading.ThreadStart(global::RunThread.ThreadProc));
+        var thread = new System.Threading.Thread(new System.Threading.ThreadStart(global::RunThread.ThreadProc));
         // Windows Forms dialogs need a single-threaded apartment, and the apartment state must be
         // set before Start; setting it afterwards throws.
         thread.SetApartmentState(System.Threading.ApartmentState.STA);
@@ -436,13 +435,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void extractXform(xForm* dest, unAnimatedxForm* dest2, System.Xml.XmlAttributeCollection flameAttrs, System.Globalization.NumberFormatInfo numFormat)
     { 
-        string[] coefs = null;
-        string[] split = null;
-        string val = null;
         // coefs holds six numbers in the order a d b e c f, which is why the indexes below look
         // shuffled. Fewer than six entries throw IndexOutOfRangeException. A doubled space
         // produces an empty entry, which fails to parse.
-        coefs = ((System.String)(((System.Xml.XmlAttribute)(flameAttrs.GetNamedItem("coefs"))).Value)).Split(' ');
+        string[] coefs = flameAttrs.GetNamedItem("coefs").Value.Split(' ');
         ((xForm*)dest)->a = (System.Convert.ToSingle(((System.String)(coefs[0])), numFormat));
         ((xForm*)dest)->d = (System.Convert.ToSingle(((System.String)(coefs[1])), numFormat));
         ((xForm*)dest)->b = (System.Convert.ToSingle(((System.String)(coefs[2])), numFormat));
@@ -633,7 +629,7 @@ internal partial class Module1
 0);
         ((xForm*)dest)->perspective_angle = (float)(
 (((System.Xml.XmlAttribute)(flameAttrs.GetNamedItem("perspective_angle"))) != null ? 
-(System.Convert.ToSingle(((System.String)(((System.Xml.XmlAttribute)(flameAttrs.GetNamedItem("perspective_angle"))).Value)), numFormat) * 3.1415926535897931 * 0.5) : 
+(System.Convert.ToSingle(((System.String)(((System.Xml.XmlAttribute)(flameAttrs.GetNamedItem("perspective_angle"))).Value)), numFormat) * System.Math.PI * 0.5) : 
 0));
         ((xForm*)dest)->perspective_dist = 
 (((System.Xml.XmlAttribute)(flameAttrs.GetNamedItem("perspective_dist"))) != null ? 
@@ -853,12 +849,12 @@ internal partial class Module1
 0);
         // If there is no post attribute, the identity post transform is used. Its string "1 0 0 1
         // 0 0" gives a=1, d=0, b=0, e=1, c=0, f=0, so points pass through unchanged.
-        val = 
+        string val = 
 (((System.Xml.XmlAttribute)(flameAttrs.GetNamedItem("post"))) != null ? 
 (((System.Xml.XmlAttribute)(flameAttrs.GetNamedItem("post"))).Value) : 
 "1 0 0 1 0 0");
         // The post string uses the same a d b e c f order as coefs and also needs six entries.
-        split = ((System.String)(val)).Split(' ');
+        string[] split = val.Split(' ');
         ((xForm*)dest)->post.a = (System.Convert.ToSingle(((System.String)(split[0])), numFormat));
         ((xForm*)dest)->post.d = (System.Convert.ToSingle(((System.String)(split[1])), numFormat));
         ((xForm*)dest)->post.b = (System.Convert.ToSingle(((System.String)(split[2])), numFormat));
