@@ -281,7 +281,7 @@ internal partial class Module1
         // overwrite them.
         for (int i = 0; i < 111; i += 1)
         {
-            *(float*)((byte*)anim + i * 4) = 0.0f;
+            ((float*)anim)[i] = 0.0f;
         }
         anim->a = 1.0f;
         anim->e = 1.0f;
